@@ -161,6 +161,7 @@ namespace UnityEngine {
 			foreach(GameObject g in dying.Keys.Where(g=>dying[g]<=time).ToArray()){
 				scene.Remove(g);
 				dying.Remove(g);
+				started.ExceptWith(g.components.OfType<MonoBehaviour>());
 			}
 		}
 	}
