@@ -37,7 +37,7 @@ public class calculatrice : MonoBehaviour {
 
 	public void RunGame(){
 		iTween.MoveBy(GameObject.Find("PanelIntro"),iTween.Hash("x",2,"easeType","easeInOutExpo","time",.7f));
-		// Each call adds another repeating spawner.
+		CancelInvoke("BallonGame");
 		InvokeRepeating("BallonGame",1,1);
 	}
 	private void BallonGame(){

@@ -64,9 +64,12 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		public void InvokeRepeating(string methodName,float time,float repeatRate){
 			float next=Engine.time+time;
-			Engine.invokes.Add(()=>{
+			Engine.invokes.Add((this,methodName,()=>{
 				for(;next<=Engine.time&&Engine.scene.Contains(gameObject);next+=repeatRate) Engine.Call(this,methodName);
-			});
+			}));
+		}
+		public void CancelInvoke(string methodName){
+			Engine.invokes.RemoveAll(i=>i.by==this&&i.method==methodName);
 		}
 	}
 
@@ -74,7 +77,6 @@ namespace UnityEngine {
 		public Transform parent;
 		public Vector3 localPosition;
 		public Vector3 localScale;
-		public Vector3 position{get{return parent==null?localPosition:parent.position+localPosition;}}
 	}
 
 	public struct Vector3 {
@@ -132,7 +134,7 @@ namespace UnityEngine {
 	public static class Engine {
 		public static List<GameObject> scene=new List<GameObject>();
 		internal static Dictionary<GameObject,float> dying=new Dictionary<GameObject,float>();
-		internal static List<Action> invokes=new List<Action>();
+		internal static List<(MonoBehaviour by,string method,Action run)> invokes=new();
 		static HashSet<MonoBehaviour> started=new HashSet<MonoBehaviour>();
 		static int frames;
 		internal static float time{get{return frames/30f;}}
@@ -157,7 +159,7 @@ namespace UnityEngine {
 					Call(m,"Update");
 				}
 			}
-			foreach(Action invoke in invokes.ToArray()) invoke();
+			foreach((_,_,Action run) in invokes.ToArray()) run();
 			foreach(GameObject g in dying.Keys.Where(g=>dying[g]<=time).ToArray()){
 				scene.Remove(g);
 				dying.Remove(g);
