@@ -74,7 +74,7 @@ public class calculatrice : MonoBehaviour {
 		Vector3 pos=FlufDestroy.transform.localPosition;
 		Destroy(FlufDestroy);
 		// Values 1 to 99. Below 30 gives 29 of 99, about 29% chance of a pet.
-		int nbr=UnityEngine.Random.Range(1,100);
+		int nbr=Random.Range(1,100);
 		if(nbr<30){
 			GameObject effect=Instantiate(Pet) as GameObject;
 			effect.name="pet";
